@@ -1,0 +1,9 @@
+namespace GooglePlayGames.BasicApi.Events {
+    public enum EventVisibility {
+        /// <summary>
+        /// Values start at 1, so zero is not a defined visibility.
+        /// </summary>
+        Hidden = 1,
+        Revealed = 2
+    }
+}

@@ -1,0 +1,10 @@
+namespace GooglePlayGames.BasicApi {
+    public enum LeaderboardCollection
+    {
+        /// <summary>
+        /// Values start at 1, so zero is not a valid collection.
+        /// </summary>
+        Public = 1,
+        Social = 2
+    }
+}
