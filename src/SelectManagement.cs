@@ -54,15 +54,13 @@ public class SelectManagement : MonoBehaviour
                 break;
 
             case 1:
-                                    // A value of exactly 19 matches neither branch, so the button
-                                    // keeps whatever state the previous frame left it in.
                                     if (diamondValue < 19)
                                     {
                                         txtSelect.text = "19";
                                         btnSelect.interactable = false;
                                         diamondObj.SetActive(true);
                                     }
-                                    else if (diamondValue >= 20)
+                                    else if (diamondValue >= 19)
                                     {
                                         txtSelect.text = "GO 111";
                                         btnSelect.interactable = true;
