@@ -143,8 +143,10 @@ namespace UnityEngine
         {
             GameObject a = Find(first), b = Find(second);
             if (a == null || b == null) return;
-            foreach (MonoBehaviour s in a.components.OfType<MonoBehaviour>()) Call(s, "OnCollisionEnter2D", new Collision2D { gameObject = b });
-            foreach (MonoBehaviour s in b.components.OfType<MonoBehaviour>()) Call(s, "OnCollisionEnter2D", new Collision2D { gameObject = a });
+            foreach ((GameObject self, GameObject other) in new[] { (a, b), (b, a) })
+            {
+                foreach (MonoBehaviour s in self.components.OfType<MonoBehaviour>()) Call(s, "OnCollisionEnter2D", new Collision2D { gameObject = other });
+            }
         }
 
         public static void Look()
