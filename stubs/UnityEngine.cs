@@ -55,11 +55,15 @@ namespace UnityEngine
             building = false;
             List<MonoBehaviour> scripts = Scripts(true);
             foreach (MonoBehaviour s in scripts) Call(s, "Awake");
-            foreach (MonoBehaviour s in scripts)
-            {
-                s.started = true;
-                Call(s, "Start");
-            }
+            foreach (MonoBehaviour s in scripts) Begin(s);
+        }
+
+        /// <summary>Calls Start once, before the script's first Update.</summary>
+        static void Begin(MonoBehaviour script)
+        {
+            if (script.started) return;
+            script.started = true;
+            Call(script, "Start");
         }
 
         static List<MonoBehaviour> Scripts(bool all) =>
@@ -79,11 +83,7 @@ namespace UnityEngine
             now += Step;
             foreach (MonoBehaviour s in Scripts(false))
             {
-                if (!s.started)
-                {
-                    s.started = true;
-                    Call(s, "Start");
-                }
+                Begin(s);
                 Call(s, "Update");
             }
             foreach (Routine r in routines.ToArray())
