@@ -87,8 +87,9 @@ public static class Scenes
         for (int level = 1; level <= 3; level++)
         {
             string scene = "Level" + level;
-            LevelManager manager = MakeButton(scene, null).gameObject.AddComponent<LevelManager>();
-            manager.GetComponent<Button>().onClick.AddListener(() => manager.SelectLevel(scene));
+            Button button = MakeButton(scene, null);
+            LevelManager manager = button.gameObject.AddComponent<LevelManager>();
+            button.onClick.AddListener(() => manager.SelectLevel(scene));
             manager.level = level;
             manager.gambarLocked = Make("gambarLocked", manager.gameObject).AddComponent<Image>();
             Text text = Make("textLevel", manager.gameObject).AddComponent<Text>();
