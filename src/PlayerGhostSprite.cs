@@ -13,7 +13,7 @@ public class PlayerGhostSprite : MonoBehaviour {
     transform.position = PlayerJump.instance.transform.position;
     transform.localScale = PlayerJump.instance.transform.localScale;
     sprite.sprite = PlayerJump.instance.playerSprite.sprite;
-    sprite.color = new Vector4(50f, 50f, 59f, 0.2f);
+    sprite.color = new Vector4(50f / 255f, 50f / 255f, 59f / 255f, 0.2f);
   }
 
   void Update() {
