@@ -41,7 +41,7 @@ public class PlayerJump : MonoBehaviour
         }
     }
 
-    public void PalyerDiedNow()
+    public void PlayerDiedNow()
     {
         Destroy(gameObject);
     }

@@ -11,7 +11,7 @@ public class TrapDuri : MonoBehaviour {
         GameOverInLevel.instance.GameOverInLevelShow();
       }
       if (PlayerJump.instance != null) {
-        PlayerJump.instance.PalyerDiedNow();
+        PlayerJump.instance.PlayerDiedNow();
       }
     }
   }
