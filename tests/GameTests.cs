@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
-/// Each job run through the host's scenes and typed commands. The tests share static state
+/// Each game flow run through the host's scenes and typed commands. The tests share static state
 /// (instances, ButtonsSettings.bukaLevelSelanjutnya, PlayerPrefs), so they stay in one class and
 /// run one at a time.
 /// </summary>
